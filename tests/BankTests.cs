@@ -67,6 +67,18 @@ namespace Tests
         }
 
         [Fact]
+        public void ProgramStopsWhenTheInputEnds()
+        {
+            var p = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("mono", typeof(Payment).Assembly.Location) { RedirectStandardInput = true, RedirectStandardOutput = true, UseShellExecute = false });
+            p.StandardInput.Write("1234\n50\n");
+            p.StandardInput.Close();
+            var exited = p.WaitForExit(10000);
+            if (!exited) p.Kill();
+            Assert.True(exited);
+            Assert.Contains("50 $ is paid successful!", p.StandardOutput.ReadToEnd());
+        }
+
+        [Fact]
         public void EachRoundLogsTheMessageThenSecurityThenPayment()
         {
             var rc = new Recompressor(null);

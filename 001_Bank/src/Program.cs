@@ -12,7 +12,7 @@ namespace Bank
 			// Built once, so the static balance in Payment and the Message description carry over
 			// between rounds.
 			Recompressor rc = new Recompressor(null);
-			// Never exits; each round ends through Message, which catches every exception.
+			// Runs until the input ends; each round ends through Message, which catches every exception.
 			while (true)
 				rc.Handeler();
 		}

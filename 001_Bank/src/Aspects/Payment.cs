@@ -19,6 +19,8 @@ namespace Bank.Aspects
 		{
 			Console.Write("Much money: ");
 			var Input = Console.ReadLine();
+			if (Input == null)
+				Environment.Exit(0);
 			// Compared in lowercase after trimming, so "End" and " end " also stop the round.
 			if (Input.ToLower().Trim() == "end")
 				throw new Exception("End process is successful!");

@@ -14,6 +14,9 @@ namespace Bank.Aspects
 		{
 			Console.Write("Please insert your password: ");
 			string Pwd = Console.ReadLine();
+			// The input has ended: no more rounds can run.
+			if (Pwd == null)
+				Environment.Exit(0);
 			// Only surrounding spaces are ignored; any other mismatch ends the round with an
 			// error.
 			if (Pwd.Trim() == "1234")
